@@ -1,0 +1,4 @@
+/// <summary>
+/// Handler that takes any number of strings, including none.
+/// </summary>
+public delegate void EventResult(params string[] strs);

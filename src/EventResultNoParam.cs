@@ -1,0 +1,4 @@
+/// <summary>
+/// Handler for results that carry no data.
+/// </summary>
+public delegate void EventResultNoParam();

@@ -1,0 +1,13 @@
+/// <summary>
+/// Callbacks for a Tapjoy event, covering sending it, content being ready, the content being shown
+/// and hidden, and requested actions.
+/// </summary>
+public interface ITapjoyEvent
+{
+    void SendEventSucceeded(TapjoyEvent tapjoyEvent, bool contentIsAvailable);
+    void SendEventFailed(TapjoyEvent tapjoyEvent, string error);
+    void ContentIsReady(TapjoyEvent tapjoyEvent, int status);
+    void ContentDidAppear(TapjoyEvent tapjoyEvent);
+    void ContentDidDisappear(TapjoyEvent tapjoyEvent);
+    void DidRequestAction(TapjoyEvent tapjoyEvent, TapjoyEventRequest tapjoyEventRequest);
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class PlayOnceAnimation : MonoBehaviour
+{
+	public GameObjectPool pool;
+
+	/// <summary>
+	/// Pooled effects go back to their pool; effects without one are destroyed.
+	/// </summary>
+	private void Remove()
+	{
+		if (pool != null)
+		{
+			pool.Return(base.gameObject);
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+}
