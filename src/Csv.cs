@@ -328,6 +328,6 @@ public class CsvData<T> where T : new()
     }
     public T RandomObject()
     {
-        return GetObject(UnityEngine.Random.Range(0, Length));
+        return this[UnityEngine.Random.Range(0, Length)];
     }
 };

@@ -6,7 +6,7 @@ public class QuestObjective_Kill : QuestObjective
 
 	public override void OnEvent(EventBus.EventType type, object param)
 	{
-		if (!isFinished && type == EventBus.EventType.ZombieDead && param is Zombie)
+		if (!isFinished && type == EventBus.EventType.Kill && param is Zombie)
 		{
 			Zombie zombie = param as Zombie;
 			// A zombieId of 0 counts any zombie.

@@ -1,0 +1,5 @@
+public enum ZombieAttackMode
+{
+	Idle,
+	Attacking,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A zombie kind with nothing of its own.
+/// </summary>
+public class ZombieUncle : Zombie
+{
+}
