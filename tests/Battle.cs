@@ -40,6 +40,8 @@ public class Battle : IDisposable
 		Asset("Prefab/Weapons/Boy/Rifle");
 		Asset("Prefab/Weapons/Boy/Rifle2");
 		Asset("Prefab/Weapons/Boy/Shotgun");
+		Asset("Prefab/Weapons/Boy/Pistol");
+		Asset("Prefab/Weapons/Girl/Rifle");
 	}
 
 	public string Output { get { return _output.ToString(); } }
@@ -50,6 +52,15 @@ public class Battle : IDisposable
 		go.SetActive(false);
 		Resources.Add(path, go);
 		return go;
+	}
+
+	/// <summary>Loot of type T lying at x, picked up by the hero once it is near.</summary>
+	public T Drop<T>(float x, float value) where T : Loot, new()
+	{
+		T loot = new GameObject(typeof(T).Name).AddComponent<T>();
+		loot.transform.position = new Vector3(x, 0);
+		loot.value = value;
+		return loot;
 	}
 
 	public void Run(float seconds)
