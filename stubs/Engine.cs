@@ -62,8 +62,6 @@ namespace UnityEngine
 			Host.objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T component = new T();
