@@ -67,7 +67,8 @@ public class SkillEffect_Frozen : SkillEffect {
 
 	// 判斷是否在範圍裡面
 	public bool IsInRange(Character target) {
-		if (target == null)
+		// Without a placed effect there is nothing to be in range of.
+		if (target == null || this.targetEffect == null)
 			return false;
 		// Offset is effect minus target, so range bounds are measured from the target towards the
 		// effect.

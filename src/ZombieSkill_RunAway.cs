@@ -15,8 +15,8 @@ public class ZombieSkill_RunAway : ZombieSkill
 					continue;
 				if (!(enemy is Zombie))
 					continue;
-				// Matching by object name skips this zombie itself.
-				if (enemy.gameObject.name.Equals (this.name))
+				// Matching by object skips this zombie itself, not its namesakes.
+				if (enemy.gameObject == this.gameObject)
 					continue;
 				if (this.IsInRange (zombie.target, enemy))
 					return false;

@@ -146,6 +146,12 @@ public class SkillTests
 			battle.Run(2);
 			Assert.False(iceEffect.activeSelf);
 			Assert.Null(iceEffect.transform.parent);
+			SkillEffectInstance bare = Effect<SkillEffect_Frozen>(SkillEffectInstance.TargetType.Hero, 2);
+			((SkillEffect_Frozen)bare.effect).DelayTime = 0.5f;
+			bare.gameObject.SetActive(true);
+			bare.Activate(battle.Enemy<Zombie>(5), battle.hero);
+			battle.Run(1);
+			Assert.Equal(3, battle.hero.ActualMoveSpeed);
 		}
 	}
 
@@ -197,6 +203,7 @@ public class SkillTests
 			ZombieSkill_RunAway runAway = Skill<ZombieSkill_RunAway>(robot, 3);
 			Assert.True(runAway.CanCast());
 			Zombie guard = battle.Enemy<Zombie>(-1);
+			guard.gameObject.name = robot.gameObject.name;
 			Host.Step(0.1f);
 			Assert.False(runAway.CanCast());
 			guard.TakeDamage(100, 0);
