@@ -49,7 +49,7 @@ public static class Program
 		return zombie;
 	}
 
-	static SkillEffectInstance EffectAsset<T>(string name, SkillEffectInstance.TargetType targetType, float duration) where T : SkillEffect, new()
+	public static SkillEffectInstance EffectAsset<T>(string name, SkillEffectInstance.TargetType targetType, float duration) where T : SkillEffect, new()
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);

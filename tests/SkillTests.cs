@@ -16,13 +16,7 @@ public class SkillTests
 {
 	static SkillEffectInstance Effect<T>(SkillEffectInstance.TargetType targetType = SkillEffectInstance.TargetType.Hero, float duration = 1) where T : SkillEffect, new()
 	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		SkillEffectInstance instance = go.AddComponent<SkillEffectInstance>();
-		instance.effect = go.AddComponent<T>();
-		instance.targetType = targetType;
-		instance.duration = duration;
-		return instance;
+		return Program.EffectAsset<T>(typeof(T).Name, targetType, duration);
 	}
 
 	static T Skill<T>(Zombie zombie, float range, params SkillEffectInstance[] effects) where T : ZombieSkill, new()
