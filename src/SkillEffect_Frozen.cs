@@ -10,7 +10,7 @@ public class SkillEffect_Frozen : SkillEffect {
 	private float TempDelay;
 	public float DelayTime;
 	public float freezingTime; 
-	private GameObjectPool _targetEffectPoolB;
+	private GameObjectPool _targetEffectPool;
 	GameObject targetEffect;
 	public AudioClip targetEffectSound;
 	public AudioClip FreezeSound;
@@ -21,11 +21,11 @@ public class SkillEffect_Frozen : SkillEffect {
 	/// <summary>
 	/// One effect object per target, so deactivation returns the one borrowed for that target.
 	/// </summary>
-	Dictionary<Character, GameObject> __targetEffectsB = new Dictionary<Character, GameObject>();
+	Dictionary<Character, GameObject> _targetEffects = new Dictionary<Character, GameObject>();
 	
 	void Awake() {
 		if (this.targetEffectPrefab != null) {
-			this._targetEffectPoolB = new GameObjectPool(this.targetEffectPrefab);
+			this._targetEffectPool = new GameObjectPool(this.targetEffectPrefab);
 		}
 	}
 
@@ -35,7 +35,7 @@ public class SkillEffect_Frozen : SkillEffect {
 		TempDelay = 0;
 
 		if (this.targetEffectPrefab != null) {
-			this.targetEffect = this._targetEffectPoolB.Borrow();
+			this.targetEffect = this._targetEffectPool.Borrow();
 			this.targetEffect.transform.position = target.transform.position;
 	
 			// Parented under the enemies root so it sits with them while active.
@@ -47,19 +47,19 @@ public class SkillEffect_Frozen : SkillEffect {
 
 
 
-			this.__targetEffectsB[target] = this.targetEffect;
+			this._targetEffects[target] = this.targetEffect;
 		}
 
 	}
 
 	public override void OnDeactivate(Character source, Character target) {
-		if (this.targetEffectPrefab != null && this.__targetEffectsB.ContainsKey(target)) {
-			GameObject targetEffectInstance = this.__targetEffectsB[target];
+		if (this.targetEffectPrefab != null && this._targetEffects.ContainsKey(target)) {
+			GameObject targetEffectInstance = this._targetEffects[target];
 			// Detached before returning to the pool so the pooled object does not stay under the
 			// enemies root.
 			targetEffectInstance.transform.parent = null;
-			this._targetEffectPoolB.Return(targetEffectInstance);
-			this.__targetEffectsB.Remove(target);
+			this._targetEffectPool.Return(targetEffectInstance);
+			this._targetEffects.Remove(target);
 		}
 	}
 	
