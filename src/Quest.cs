@@ -24,8 +24,7 @@ public class Quest : MonoBehaviour
 		{
 			return;
 		}
-		QuestObjective[] array = objectives;
-		foreach (QuestObjective questObjective in array)
+		foreach (QuestObjective questObjective in objectives)
 		{
 			if (!questObjective.isFinished)
 			{

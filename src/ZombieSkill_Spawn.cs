@@ -43,8 +43,8 @@ public class ZombieSkill_Spawn : ZombieSkill
 			((Zombie)character).id = spawnZombieId;
 			((Zombie)character).applyData = true;
 			((Zombie)character).attackMode = ZombieAttackMode.Attacking;
-			((Zombie)character).lootObject = BattleScene.Instance.BorrowResource (Zombie.lootPrefabPath);
-			BattleScene.Instance.ReturnResource (Zombie.lootPrefabPath, ((Zombie)character).lootObject);
+			character.lootObject = BattleScene.Instance.BorrowResource (Zombie.lootPrefabPath);
+			BattleScene.Instance.ReturnResource (Zombie.lootPrefabPath, character.lootObject);
 			((Zombie)character).lootCount = 1;
 			((Zombie)character).lootValue = 0f;
 			Loot loot = character.lootObject.GetComponent<Loot> ();
