@@ -11,11 +11,11 @@ public class PlayOnceAnimation : MonoBehaviour
 	{
 		if (pool != null)
 		{
-			pool.Return(base.gameObject);
+			pool.Return(gameObject);
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -4,9 +4,9 @@ public class SceneObject : MonoBehaviour
 {
 	protected virtual void Update()
 	{
-		Vector3 position = base.transform.position;
+		Vector3 position = transform.position;
 		// Higher objects get a larger z, so y = 2 gives z = 2000 and they sort behind lower ones.
 		position.z = position.y * 1000f;
-		base.transform.position = position;
+		transform.position = position;
 	}
 }
